@@ -18,39 +18,47 @@ namespace Tests
     {
         /// <summary>
         /// Each step gets the topmost window (a message box while one is open) on a timer tick.
-        /// When the steps run out, the wizard is cancelled. Returns whether it finished.
+        /// A step runs from a timer of its own, since a timer doesn't tick again while its handler
+        /// waits on a message box. When the steps run out, the wizard is cancelled. Returns
+        /// whether it finished.
         /// </summary>
         public static bool Run(WizardBase wizard, params Action<Form>[] steps)
         {
             var queue = new Queue<Action<Form>>(steps);
+            var timers = new List<Timer>();
             Exception failure = null;
-            using (var timer = new Timer { Interval = 100 })
+            EventHandler tick = null;
+            tick = (sender, e) =>
             {
-                timer.Tick += (sender, e) =>
+                var form = Application.OpenForms.Cast<Form>().LastOrDefault();
+                if (form == null)
+                    return;
+                ((Timer)sender).Stop();
+                timers.Add(new Timer { Interval = 100 });
+                timers.Last().Tick += tick;
+                timers.Last().Start();
+                try
                 {
-                    var form = Application.OpenForms.Cast<Form>().LastOrDefault();
-                    if (form == null)
-                        return;
-                    try
-                    {
-                        if (queue.Count > 0)
-                            queue.Dequeue()(form);
-                        else
-                            form.Close();
-                    }
-                    catch (Exception ex)
-                    {
-                        failure = failure ?? ex;
-                        queue.Clear();
+                    if (queue.Count > 0)
+                        queue.Dequeue()(form);
+                    else
                         form.Close();
-                    }
-                };
-                timer.Start();
-                bool finished = wizard.Run();
-                if (failure != null)
-                    throw new InvalidOperationException("A step failed", failure);
-                return finished;
-            }
+                }
+                catch (Exception ex)
+                {
+                    failure = failure ?? ex;
+                    queue.Clear();
+                    form.Close();
+                }
+            };
+            timers.Add(new Timer { Interval = 100 });
+            timers[0].Tick += tick;
+            timers[0].Start();
+            bool finished = wizard.Run();
+            timers.ForEach(timer => timer.Dispose());
+            if (failure != null)
+                throw new InvalidOperationException("A step failed", failure);
+            return finished;
         }
 
         public static T Find<T>(Control parent, string name) where T : Control
