@@ -93,8 +93,8 @@ namespace ConnectForCRM.Wizard
         protected override void PostShow()
         {
             // SelectControl is null when PreShow did not add the site page, so it is checked
-            // before use.
-            DestinationFolder = SelectControl != null ? SelectControl.SelectedApplication.PhysicalPath : string.Empty;
+            // before use, and the preset folder stays.
+            DestinationFolder = SelectControl != null ? SelectControl.SelectedApplication.PhysicalPath : DestinationFolder;
 
             // PreShow always creates SetupControl, so it is read without a null check.
             CrmType = SetupControl.CrmType;
@@ -109,8 +109,9 @@ namespace ConnectForCRM.Wizard
             SalesForcePassword = SetupControl.SalesForcePassword;
             CacheTime = SetupControl.CacheTime;
 
-            // LicenseControl is null when PreShow skipped the license page.
-            LicensePath = LicenseControl != null ? LicenseControl.LicensePath : string.Empty;
+            // LicenseControl is null when PreShow skipped the license page, and the preset path
+            // stays.
+            LicensePath = LicenseControl != null ? LicenseControl.LicensePath : LicensePath;
         }
 
         #endregion

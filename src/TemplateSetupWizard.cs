@@ -77,8 +77,8 @@ namespace ConnectForCRM.Wizard
         protected override void PostShow()
         {
             // SelectControl is null when PreShow did not add the site page, so it is checked
-            // before use.
-            DestinationFolder = SelectControl != null ? SelectControl.SelectedApplication.PhysicalPath : string.Empty;
+            // before use, and the preset folder stays.
+            DestinationFolder = SelectControl != null ? SelectControl.SelectedApplication.PhysicalPath : DestinationFolder;
             BlackListDomains = SetupControl.BlackListDomains;
             ConfirmationEmailFrom = SetupControl.ConfirmationEmailFrom;
             NotificationEmailFrom = SetupControl.NotificationEmailFrom;

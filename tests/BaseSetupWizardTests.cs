@@ -51,6 +51,22 @@ namespace Tests
         }
 
         [Fact]
+        public void PresetsSkipTheirPagesAndStayAfterFinish()
+        {
+            var wizard = new BaseSetupWizard { DestinationFolder = "/srv/site", LicensePath = "/srv/license.config",
+                MSCRMWebServiceUrl = "http://crm/a", MSCRMMetadataServiceUrl = "http://crm/b", MSCRMInterfaceUrl = "http://crm/c" };
+            Assert.True(Run(wizard, form => Next(form)));
+            Assert.IsType<BaseSetupControl>(Assert.Single(wizard.Pages));
+            Assert.Equal("/srv/site", wizard.DestinationFolder);
+            Assert.Equal("/srv/license.config", wizard.LicensePath);
+
+            var template = new TemplateSetupWizard { DestinationFolder = "/srv/site",
+                ConfirmationEmailFrom = "a@b.com", NotificationEmailFrom = "a@b.com", NotificationEmailTo = "a@b.com" };
+            Assert.True(Run(template, form => Next(form)));
+            Assert.Equal("/srv/site", template.DestinationFolder);
+        }
+
+        [Fact]
         public void CrmChoiceEnablesOnlyTheChosenGroup()
         {
             var wizard = new BaseSetupWizard { DestinationFolder = "/srv/site", LicensePath = "license", CrmType = 2 };
