@@ -48,6 +48,7 @@ namespace Tests
             Assert.Equal("https://", wizard.SalesForceInterfaceUrl);
             Assert.Equal(300, wizard.CacheTime);
             Assert.Equal(license, wizard.LicensePath);
+            File.Delete(license);
         }
 
         [Fact]
@@ -116,9 +117,7 @@ namespace Tests
             var wizard = new BaseSetupWizard { DestinationFolder = "/srv/site", CrmType = crmType,
                 MSCRMWebServiceUrl = webService, MSCRMMetadataServiceUrl = metadata, MSCRMInterfaceUrl = ui,
                 SalesForceInterfaceUrl = salesForceUrl, SalesForceUserName = user, SalesForcePassword = password };
-            string errors = null;
-            Assert.False(Run(wizard, form => Next(form), form => errors = Errors(Current(wizard))));
-            Assert.Equal(expected, errors);
+            Assert.Equal(expected, ErrorsOnNext(wizard));
         }
 
         [Fact]

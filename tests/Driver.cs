@@ -85,6 +85,17 @@ namespace Tests
         }
 
         /// <summary>
+        /// Presses Next once on the wizard's first page and returns the errors it then shows, after
+        /// checking that the window stayed.
+        /// </summary>
+        public static string ErrorsOnNext(WizardBase wizard)
+        {
+            string errors = null;
+            Assert.False(Run(wizard, form => Next(form), form => errors = Errors(Current(wizard))));
+            return errors;
+        }
+
+        /// <summary>
         /// The names of the page's fields that show an error icon, with the message.
         /// </summary>
         public static string Errors(Control page)

@@ -72,9 +72,7 @@ namespace Tests
         {
             var wizard = new TemplateSetupWizard { DestinationFolder = "/srv/site",
                 ConfirmationEmailFrom = confirmationFrom, NotificationEmailFrom = notificationFrom, NotificationEmailTo = notificationTo };
-            string errors = null;
-            Assert.False(Run(wizard, form => Next(form), form => errors = Errors(Current(wizard))));
-            Assert.Equal(expected, errors);
+            Assert.Equal(expected, ErrorsOnNext(wizard));
         }
     }
 }
