@@ -40,7 +40,7 @@ namespace ConnectForCRM.Wizard
     [WebServiceBinding(Name = "SforceSoap", Namespace = Ns)]
     public class SforceService : SoapHttpClientProtocol
     {
-        const string Ns = "urn:stubs:sforce";
+        internal const string Ns = "urn:stubs:sforce";
 
         /// <summary>
         /// Login goes to the URL that the host's config file names under SforceServiceUrl.
@@ -72,7 +72,7 @@ namespace ConnectForCRM.Wizard
         public string sessionId;
     }
 
-    [System.Xml.Serialization.XmlRoot(Namespace = "urn:stubs:sforce")]
+    [System.Xml.Serialization.XmlRoot(Namespace = SforceService.Ns)]
     public class SessionHeader : SoapHeader
     {
         public string sessionId;

@@ -13,7 +13,8 @@ namespace Tests
     /// </summary>
     public class TestConnectionTests
     {
-        const string Crm = "http://127.0.0.1:8766/";
+        const int Port = 8766;
+        static readonly string Crm = "http://127.0.0.1:" + Port + "/";
 
         /// <summary>
         /// Presses the button on the CRM settings page and returns the message box's caption and text.
@@ -34,7 +35,7 @@ namespace Tests
         [Fact]
         public void MSCRMTestConnectionCallsBothServicesWithTheAccount()
         {
-            using (new Server("CORP", "alice", "secret", 8766))
+            using (new Server("CORP", "alice", "secret", Port))
             {
                 Func<string, string, string> press = (metadata, password) => Press(new BaseSetupWizard
                 {
@@ -51,7 +52,7 @@ namespace Tests
         [Fact]
         public void SalesForceTestConnectionLogsInAndUsesTheSession()
         {
-            using (new Server("CORP", "bob", "pw", 8766))
+            using (new Server("CORP", "bob", "pw", Port))
             {
                 Func<string, string> press = password => Press(new BaseSetupWizard
                 {
