@@ -135,7 +135,7 @@ namespace ConnectForCRM.Wizard
             var emailaddrs = control.Text.Split(new[] { ',', ';' });
             // Split always returns at least one element, so All never succeeds vacuously on an
             // empty array.
-            var result = emailaddrs.All(address => Regex.IsMatch(address, regexEmailAddress));
+            var result = emailaddrs.All(address => Regex.IsMatch(address.Trim(), regexEmailAddress));
             if (!result)
             {
                 ErrorProvider.SetError(control, message);

@@ -49,7 +49,7 @@ namespace Tests
                 {
                     errors = Errors(Current(wizard));
                     var page = (TemplateSetupControl)Current(wizard);
-                    page.ConfirmationEmailFrom = "a@b.com;c@d.org,e.f@g-h.net";
+                    page.ConfirmationEmailFrom = " a@b.com; c@d.org, e.f@g-h.net ";
                     page.NotificationEmailFrom = "c@d.org";
                     page.NotificationEmailTo = "e@f.net";
                     Next(form);
