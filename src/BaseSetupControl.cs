@@ -185,9 +185,8 @@ namespace ConnectForCRM.Wizard
 				service.Timeout = 30000;
 				service.Credentials = credentials;
 
-				RetrieveLicenseCountRequest req = new RetrieveLicenseCountRequest();
 				// The response is not used; the call only has to complete without throwing.
-				service.Execute(req);
+				service.Execute(new RetrieveLicenseCountRequest());
 			}
 			catch (Exception)
 			{
